@@ -1,0 +1,15 @@
+-- 接口参数表
+CREATE TABLE POS_INTERFACE (
+    ID        INTEGER PRIMARY KEY,
+    NAME      VARCHAR(100),
+    APPKEY    VARCHAR(200),
+    APPSECRET VARCHAR(200),
+    URL       VARCHAR(500),
+    VAL1      VARCHAR(200),
+    VAL2      VARCHAR(200),
+    VAL3      VARCHAR(200),
+    VAL4      VARCHAR(200)
+);
+
+-- 发票红冲: APPKEY(企业编码), APPSECRET(密钥), URL(以 / 结尾) 由安装人员填写
+INSERT INTO POS_INTERFACE (ID, NAME, APPKEY, APPSECRET, URL) VALUES (807, '发票红冲', '', '', '');
