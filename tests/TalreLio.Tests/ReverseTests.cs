@@ -88,7 +88,7 @@ namespace TalreLio.Tests
         }
 
         [Theory]
-        [InlineData("DELETE FROM POS_INTERFACE", null)]
+        [InlineData("DELETE FROM POS_INTERFACE", "此接口参数未定义")]
         [InlineData("UPDATE POS_INTERFACE SET APPKEY=''", "请配置正确的企业编码")]
         [InlineData("UPDATE POS_INTERFACE SET URL=NULL", "请配置正确的URL地址")]
         [InlineData("UPDATE POS_INTERFACE SET APPSECRET=''", "请配置正确的密钥")]
@@ -99,7 +99,7 @@ namespace TalreLio.Tests
             MsgInfo msg;
             Assert.False(General("{\"shopid\":\"S01\",\"refsheetid\":\"INV001\",\"sheetid\":\"RED003\"}", out res, out msg));
             Assert.Equal("01", res.ReturnCode);
-            Assert.Equal(message, msg?.Message);
+            Assert.Equal(message, msg.Message);
         }
 
         [Fact]

@@ -30,6 +30,7 @@ namespace TalreLio.Bussiness
             //查询接口
             if (!PosDBProc.GetInterfaceParam("807", out reParam, out errMsg))
             {
+                msg = ErrorMsg.E2001(errMsg);
                 return false;
             }
 
