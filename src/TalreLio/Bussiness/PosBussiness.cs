@@ -54,14 +54,14 @@ namespace TalreLio.Bussiness
            
             req.Entid = reParam.Appkey;
 
-            var bsxxs = new BaseRequest();
+            var baseReq = new BaseRequest();
 
             var content = JsonConvert.SerializeObject(req);
 
-            bsxxs.data = EncodeBase64("UTF-8", content);
-            bsxxs.entid = req.Entid;
+            baseReq.data = EncodeBase64("UTF-8", content);
+            baseReq.entid = req.Entid;
             
-            var postdata = JsonHelper.ToJson(bsxxs);
+            var postdata = JsonHelper.ToJson(baseReq);
 
             string respone = string.Empty;
 

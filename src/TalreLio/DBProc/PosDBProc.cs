@@ -17,27 +17,27 @@ namespace TalreLio.DBProc
             res = null;
             int typeId = int.Parse(id);
 
-            StringBuilder boxsql = new StringBuilder();
+            StringBuilder strSql = new StringBuilder();
             try
             {
-                object parmBox = new object();
-                boxsql.Append("select ID,NAME,APPKEY,APPSECRET,URL,VAL1,VAL2,VAL3,VAL4 from POS_INTERFACE WHERE ID= :ID ");
-                parmBox = new { ID = typeId };
+                object parm = new object();
+                strSql.Append("select ID,NAME,APPKEY,APPSECRET,URL,VAL1,VAL2,VAL3,VAL4 from POS_INTERFACE WHERE ID= :ID ");
+                parm = new { ID = typeId };
 
-                DataTable boxresult = DbHelper.SelectAll(boxsql.ToString(), parmBox);
+                DataTable dt = DbHelper.SelectAll(strSql.ToString(), parm);
 
-                if (boxresult != null && boxresult.Rows.Count > 0)
+                if (dt != null && dt.Rows.Count > 0)
                 {
                     res = new TalreLio.Data.InterfaceParam();
                     res.Id = typeId;
-                    res.Name = CommonService.Utils.Db.DbUtils.GetString(boxresult.Rows[0]["NAME"]);
-                    res.Url = CommonService.Utils.Db.DbUtils.GetString(boxresult.Rows[0]["URL"]);
-                    res.Appkey = CommonService.Utils.Db.DbUtils.GetString(boxresult.Rows[0]["APPKEY"]);
-                    res.Appsecret = CommonService.Utils.Db.DbUtils.GetString(boxresult.Rows[0]["APPSECRET"]);
-                    res.Val1 = CommonService.Utils.Db.DbUtils.GetString(boxresult.Rows[0]["VAL1"]);
-                    res.Val2 = CommonService.Utils.Db.DbUtils.GetString(boxresult.Rows[0]["VAL2"]);
-                    res.Val3 = CommonService.Utils.Db.DbUtils.GetString(boxresult.Rows[0]["VAL3"]);
-                    res.Val4 = CommonService.Utils.Db.DbUtils.GetString(boxresult.Rows[0]["VAL4"]);
+                    res.Name = CommonService.Utils.Db.DbUtils.GetString(dt.Rows[0]["NAME"]);
+                    res.Url = CommonService.Utils.Db.DbUtils.GetString(dt.Rows[0]["URL"]);
+                    res.Appkey = CommonService.Utils.Db.DbUtils.GetString(dt.Rows[0]["APPKEY"]);
+                    res.Appsecret = CommonService.Utils.Db.DbUtils.GetString(dt.Rows[0]["APPSECRET"]);
+                    res.Val1 = CommonService.Utils.Db.DbUtils.GetString(dt.Rows[0]["VAL1"]);
+                    res.Val2 = CommonService.Utils.Db.DbUtils.GetString(dt.Rows[0]["VAL2"]);
+                    res.Val3 = CommonService.Utils.Db.DbUtils.GetString(dt.Rows[0]["VAL3"]);
+                    res.Val4 = CommonService.Utils.Db.DbUtils.GetString(dt.Rows[0]["VAL4"]);
                 }
                 else
                 {

@@ -32,18 +32,18 @@ namespace TalreLio.Proc
 
             bool bSuccess = Bussiness.PosBussiness.ProcCH(reqObj, out resp, out msgInfo);
             
-            InnerData.R_Innner_Resp lqzf = new InnerData.R_Innner_Resp();
+            InnerData.R_Innner_Resp innerResp = new InnerData.R_Innner_Resp();
             if (bSuccess)
             {
-                lqzf.ReturnCode = "00";
-                lqzf.ReturnMsg = "发票：[" + reqObj.Sheetid + "]冲红成功";
+                innerResp.ReturnCode = "00";
+                innerResp.ReturnMsg = "发票：[" + reqObj.Sheetid + "]冲红成功";
             }
             else
             {
-                lqzf.ReturnCode = "01";
-                lqzf.ReturnMsg = "发票：[" + reqObj.Sheetid + "]冲红失败";
+                innerResp.ReturnCode = "01";
+                innerResp.ReturnMsg = "发票：[" + reqObj.Sheetid + "]冲红失败";
             }
-            resObj = lqzf;
+            resObj = innerResp;
             return bSuccess;
         }
 
