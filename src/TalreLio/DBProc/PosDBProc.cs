@@ -20,9 +20,8 @@ namespace TalreLio.DBProc
             StringBuilder strSql = new StringBuilder();
             try
             {
-                object parm = new object();
                 strSql.Append("select ID,NAME,APPKEY,APPSECRET,URL,VAL1,VAL2,VAL3,VAL4 from POS_INTERFACE WHERE ID= :ID ");
-                parm = new { ID = typeId };
+                object parm = new { ID = typeId };
 
                 DataTable dt = DbHelper.SelectAll(strSql.ToString(), parm);
 

@@ -28,7 +28,7 @@ namespace TalreLio.Proc
             msgInfo = null;
 
             P_Reverse reqObj = innerReqObj ?? new P_Reverse();
-            BaseResponse resp = new BaseResponse();
+            BaseResponse resp;
 
             bool bSuccess = Bussiness.PosBussiness.ProcCH(reqObj, out resp, out msgInfo);
             

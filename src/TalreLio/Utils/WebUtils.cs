@@ -24,8 +24,7 @@ namespace TalreLio.Utils
                 prestr.Append(temp.Key + "=" + temp.Value + "&");
             }
 
-            int nLen = prestr.Length;
-            prestr.Remove(nLen - 1, 1);
+            prestr.Remove(prestr.Length - 1, 1);
 
             return prestr.ToString();
         }
@@ -54,8 +53,7 @@ namespace TalreLio.Utils
                     reqStream.Write(bs, 0, bs.Length);//发送请求
                 }
 
-                string res = new StreamReader(req.GetResponse().GetResponseStream()).ReadToEnd().Trim();
-                response = res;
+                response = new StreamReader(req.GetResponse().GetResponseStream()).ReadToEnd().Trim();
                 CommonService.LogHelper.InfoInterface("接口接收 ", "[" + url + "]数据:" + response);
                 return true;
             }
@@ -78,8 +76,7 @@ namespace TalreLio.Utils
                         reqStream.Write(bs, 0, bs.Length);//发送请求
                     }
 
-                    string res = new StreamReader(req.GetResponse().GetResponseStream()).ReadToEnd().Trim();
-                    response = res;
+                    response = new StreamReader(req.GetResponse().GetResponseStream()).ReadToEnd().Trim();
                     CommonService.LogHelper.InfoInterface("接口异常再次接收 ", "数据:" + response);
                     return true;
                 }
